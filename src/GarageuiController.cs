@@ -24,4 +24,10 @@ public class GarageuiController : MonoBehaviour
         // The shop scene can read this key to tell that it was opened from the garage.
         PlayerPrefs.SetString("shop", "fromGarage");
     }
+    // The chosen vehicle, 1 to 4, is the one tuktukManage spawns.
+    public void Select(int bus)
+    {
+        PlayerPrefs.SetInt("SELECTED_BUS", bus);
+        SceneManager.LoadScene("modeScene");
+    }
 }

@@ -106,8 +106,7 @@ void Update () {
     //====== star management
     void StarManagement()
     {
-        // This reads "Mission", a different key from "MISSION" above.
-        for (int i = 0; i <=PlayerPrefs.GetInt("Mission"); i++)
+        for (int i = 0; i <=PlayerPrefs.GetInt("MISSION"); i++)
         {
             print(i);
             // Star counts are stored per level as "LEVEL" + n + "STAR"; child j (1 to 3) of the
@@ -118,7 +117,7 @@ void Update () {
                 // element 2.
                 print(_allLevelList[i-1].transform.gameObject.name);
                 print("star" + PlayerPrefs.GetInt("LEVEL" + i + "STAR"));
-                print(_allLevelList[i - 1].transform.GetChild(j).gameObject.name+"+"+j+"+"+ (PlayerPrefs.GetInt("Mission")-1));
+                print(_allLevelList[i - 1].transform.GetChild(j).gameObject.name+"+"+j+"+"+ (PlayerPrefs.GetInt("MISSION")-1));
                 _allLevelList[i-1].transform.GetChild(j).gameObject.GetComponent<UISprite>().spriteName = "star_yellow";
             }
         }
