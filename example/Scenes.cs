@@ -31,7 +31,7 @@ public static class Scenes
         return sprite;
     }
 
-    static GameObject Trigger(string name, string tag, GameObject parent = null)
+    static GameObject Collidable(string name, string tag, GameObject parent = null)
     {
         GameObject made = Obj(name, parent);
         made.tag = tag;
@@ -92,11 +92,11 @@ public static class Scenes
     {
         SHOP shop = Obj("Shop").AddComponent<SHOP>();
         shop.CoinText = Obj("CoinLabel").AddComponent<UILabel>();
-        shop.unlockGAmeobject = Trigger("UnlockAll", "Untagged");
+        shop.unlockGAmeobject = Collidable("UnlockAll", "Untagged");
         shop.unlockGAmeobjectsp = shop.unlockGAmeobject.AddComponent<UISprite>();
-        shop.noadobject = Trigger("NoAds", "Untagged");
+        shop.noadobject = Collidable("NoAds", "Untagged");
         shop.noadobjectsp = shop.noadobject.AddComponent<UISprite>();
-        shop.doublerewardobject = Trigger("DoubleReward", "Untagged");
+        shop.doublerewardobject = Collidable("DoubleReward", "Untagged");
         shop.doublerewardobjectsp = shop.doublerewardobject.AddComponent<UISprite>();
     }
 
@@ -141,17 +141,17 @@ public static class Scenes
             vehicle.AddComponent<RCCCarControllerV2>();
             foreach (string wheel in new[] { "WheelFL", "WheelFR", "WheelRL", "WheelRR" })
             {
-                Trigger(wheel, "wheel", vehicle);
+                Collidable(wheel, "wheel", vehicle);
             }
             spawner.TukTukprefabList.Add(Engine.Prefab(vehicle));
         }
         Obj("Camera").AddComponent<RCCCarCamera>();
-        Trigger("Finish", "Untagged").AddComponent<FinishPoint>();
-        GameObject passenger = Trigger("Passenger", "Untagged");
+        Collidable("Finish", "Untagged").AddComponent<FinishPoint>();
+        GameObject passenger = Collidable("Passenger", "Untagged");
         passenger.AddComponent<Animator>();
         passenger.AddComponent<PassengersScript>();
-        Trigger("SeatStop", "stopforSeat");
-        Trigger("Stop", "stop");
+        Collidable("SeatStop", "stopforSeat");
+        Collidable("Stop", "stop");
 
         PauseScript pause = Obj("Pause").AddComponent<PauseScript>();
         pause.box = Obj("PauseBox", null, false);
