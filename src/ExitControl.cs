@@ -13,7 +13,7 @@ public class ExitControl : MonoBehaviour
     public int rang;
     public GameObject BgImg1, BgImg2, BgImg3, BgImg4, BgImg5;
     #region Singleton
-    public static ExitControl _exitScripty;
+    public static ExitControl _exitControlInstance;
     Exit_Ads exitad;
     #endregion
     // Use this for initialization
@@ -22,9 +22,9 @@ public class ExitControl : MonoBehaviour
         admob = FindObjectOfType<admobScript>();
         // The first instance to start keeps the static reference; later instances leave it
         // unchanged.
-        if (_exitScripty == null)
+        if (_exitControlInstance == null)
         {
-            _exitScripty = this;
+            _exitControlInstance = this;
         }
 
         exitad = FindObjectOfType<Exit_Ads>();
