@@ -25,11 +25,11 @@ public class tuktukManage : MonoBehaviour {
 
         // TukTukPosList is appended to, not replaced, so any entries assigned in the Inspector
         // come before the children and shift every index below.
-        Transform[] PosChildern = gameObject.GetComponentsInChildren<Transform>(); 
+        Transform[] PosChildren = gameObject.GetComponentsInChildren<Transform>(); 
 
-        foreach (Transform child1 in PosChildern)
+        foreach (Transform child in PosChildren)
         {
-            TukTukPosList.Add(child1.gameObject);
+            TukTukPosList.Add(child.gameObject);
         }
 
         // GetComponentsInChildren includes this object's own Transform, and it comes first, so
@@ -50,7 +50,7 @@ public class tuktukManage : MonoBehaviour {
             camerapos();
             SelectTukTuk();
             
-            TuktukInititionPosition();
+            TuktukInitialPosition();
         }
 
        
@@ -67,7 +67,7 @@ public class tuktukManage : MonoBehaviour {
         switch (level.levelno)
         {
             // Every case has the same form; a new level needs a matching case here and in
-            // TuktukInititionPosition.
+            // TuktukInitialPosition.
             case 1: rccmainCamera.transform.position = TukTukPosList[1].transform.position; break;
             case 2: rccmainCamera.transform.position = TukTukPosList[2].transform.position; break;
             case 3: rccmainCamera.transform.position = TukTukPosList[3].transform.position; break;
@@ -132,7 +132,7 @@ public class tuktukManage : MonoBehaviour {
     /// Spawns the chosen prefab at the level's spawn point with the same index rule as camerapos. A
     /// level outside 1–20 spawns nothing.
     /// </summary>
-    void TuktukInititionPosition()
+    void TuktukInitialPosition()
     {
         switch (level.levelno)
         {
