@@ -11,7 +11,7 @@ public class SettingScript : MonoBehaviour {
 
     public GameObject soundObj;
     public GameObject MusicObj;
-    AudioListener listner;
+    AudioListener listener;
     AudioSource myaudio;
     public UIButton Steer;
     public UIButton arrowButton;
