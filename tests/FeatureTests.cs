@@ -2,11 +2,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of shared/JOBS.md, played from the home scene.</summary>
-public class JobTests : GameTest
+/// <summary>One test a feature of the game, played from the home scene.</summary>
+public class FeatureTests : GameTest
 {
     [Fact]
-    public void J1_HomeSeedsCoinsAndPlayOpensGarageAfterAd()
+    public void HomeSeedsCoinsAndPlayOpensGarageAfterAd()
     {
         Assert.Equal("500", Get<UILabel>("CoinLabel").text);
         Assert.False(Obj("SpecialOfferBoard").activeSelf);
@@ -21,7 +21,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J2_SettingsApplyVolumeAndControlChoice()
+    public void SettingsApplyVolumeAndControlChoice()
     {
         Assert.Equal(1f, Get<UISlider>("VolumeSlider").value);
         Assert.Equal("Select Steering Button", Get<UIButton>("SteerButton").normalSprite);
@@ -40,7 +40,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J3_InfoShowsVersionAndPolicy()
+    public void InfoShowsVersionAndPolicy()
     {
         Assert.Equal("version " + Application.version, Get<UILabel>("VersionLabel").text);
         Play("tap Info Info", "tap Info privacypolicy");
@@ -51,7 +51,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J4_ExitDialogShowsOneBackgroundAndLeadsOut()
+    public void ExitDialogShowsOneBackgroundAndLeadsOut()
     {
         for (int open = 1; open <= 4; open++)
         {
@@ -73,7 +73,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J5_MusicLivesOnAcrossScenes()
+    public void MusicLivesOnAcrossScenes()
     {
         AudioSource music = Get<AudioSource>("Music");
         Play("tap HomeUI PLAY", "tap Garage Back");
@@ -88,7 +88,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J6_GarageOpensShopAndSelectsVehicle()
+    public void GarageOpensShopAndSelectsVehicle()
     {
         Play("tap HomeUI PLAY", "tap Garage InApp");
         Assert.Equal("SHOP", Scene);
@@ -101,7 +101,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J7_ShopShowsBoughtOffersAndReturnsHome()
+    public void ShopShowsBoughtOffersAndReturnsHome()
     {
         PlayerPrefs.SetInt("noAdd", 1);
         Play("tap HomeUI InApp");
@@ -116,7 +116,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J8_ModeSelectStoresModeAndOpensItsScene()
+    public void ModeSelectStoresModeAndOpensItsScene()
     {
         Play("tap HomeUI PLAY", "tap Garage Select 1", "tap Mode ChallangeMode");
         Assert.Equal("Challange", PlayerPrefs.GetString("MODE"));
@@ -128,7 +128,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J9_LevelSelectUnlocksByMissionAndLoadsLevel()
+    public void LevelSelectUnlocksByMissionAndLoadsLevel()
     {
         PlayerPrefs.SetInt("MISSION", 2);
         PlayerPrefs.SetInt("LEVEL2STAR", 2);
@@ -150,7 +150,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J10_ChosenVehicleSpawnsAtLevelPoint()
+    public void ChosenVehicleSpawnsAtLevelPoint()
     {
         ToLevel(1, bus: 3);
         GameObject car = GameObject.FindGameObjectWithTag("Player");
@@ -161,7 +161,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J11_PassengerIdlesSitsThenStands()
+    public void PassengerIdlesSitsThenStands()
     {
         ToLevel(1);
         Play("wait 2", "enter Stop Passenger");
@@ -173,7 +173,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J12_AllWheelsInFinishCompleteTheLevel()
+    public void AllWheelsInFinishCompleteTheLevel()
     {
         ToLevel(1);
         Play("enter Finish WheelFL", "enter Finish WheelFR", "enter Finish WheelRL", "exit Finish WheelRL", "enter Finish Passenger");
@@ -191,7 +191,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J13_TimeLimitFailsTheLevelUntilContinue()
+    public void TimeLimitFailsTheLevelUntilContinue()
     {
         ToLevel(1);
         Play("wait 179");
@@ -206,7 +206,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J14_PauseFreezesAndContinueRestoresSteering()
+    public void PauseFreezesAndContinueRestoresSteering()
     {
         ToLevel(1);
         RCCCarControllerV2 car = GameObject.FindGameObjectWithTag("Player").GetComponent<RCCCarControllerV2>();
@@ -228,7 +228,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J15_RewardedAdsPayByButton()
+    public void RewardedAdsPayByButton()
     {
         Play("tap FREEcASH ShowRewardedAd", "tap FREEcASH buttonIndexShow 2", "tap FREEcASH ExitAdUnity");
         Assert.Equal(1000, PlayerPrefs.GetInt("COIN"));
