@@ -211,8 +211,6 @@ namespace UnityEngine
         public static void SetString(string key, string value) => Engine.prefs[key] = value;
 
         public static bool HasKey(string key) => Engine.prefs.ContainsKey(key);
-
-        public static void DeleteAll() => Engine.prefs.Clear();
     }
 
     public static class Application
@@ -287,11 +285,6 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get; internal set; }
-    }
-
     public static class SceneManager
     {
         /// <summary>Takes effect at the start of the next frame.</summary>
@@ -303,8 +296,6 @@ namespace UnityEngine.SceneManagement
             Engine.RequestLoad(sceneName, operation);
             return operation;
         }
-
-        public static Scene GetActiveScene() => new Scene { name = Engine.activeScene };
     }
 }
 

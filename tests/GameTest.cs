@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // The engine's state is static, so the tests run one at a time.
@@ -32,7 +31,7 @@ public abstract class GameTest
 
     protected static T Get<T>(string name) => Obj(name).GetComponent<T>();
 
-    protected static string Scene => SceneManager.GetActiveScene().name;
+    protected static string Scene => Engine.activeScene;
 
     protected static bool Logged(string text) => Engine.log.Any(line => line.Contains(text));
 
